@@ -482,6 +482,16 @@ namespace lorviVik
                 {
                     myPause[i] = myPause[i - 1];
                 }
+                // The copy is a Pause of its own, so that updating one row leaves the other as it was.
+                myPause[selectId] = new Pause(layoutAmount);
+                myPause[selectId].NAME = myPause[selectId + 1].NAME;
+                myPause[selectId].SPEED = myPause[selectId + 1].SPEED;
+                for (Int32 i = 0; i < layoutAmount; i++)
+                {
+                    myPause[selectId].POS[i].BID = myPause[selectId + 1].POS[i].BID;
+                    myPause[selectId].POS[i].SID = myPause[selectId + 1].POS[i].SID;
+                    myPause[selectId].POS[i].Pos = myPause[selectId + 1].POS[i].Pos;
+                }
             }
             else
             {
@@ -528,7 +538,7 @@ namespace lorviVik
                 pauseListBox.Items[selectId] = pauseListBox.Items[selectId - 1];
                 myPause[selectId] = myPause[selectId - 1];
 
-                pauseListBox.Items[selectId - 1] = tmpPause.NAME;
+                pauseListBox.Items[selectId - 1] = ":" + tmpPause.NAME;
                 myPause[selectId - 1] = tmpPause;
 
 
@@ -551,7 +561,7 @@ namespace lorviVik
                 pauseListBox.Items[selectId] = pauseListBox.Items[selectId + 1];
                 myPause[selectId] = myPause[selectId + 1];
 
-                pauseListBox.Items[selectId + 1] = tmpPause.NAME;
+                pauseListBox.Items[selectId + 1] = ":" + tmpPause.NAME;
                 myPause[selectId + 1] = tmpPause;
 
 
@@ -636,10 +646,10 @@ namespace lorviVik
                     tmpStr = MyStreamReader.ReadLine();
                     tmpInt = tmpStr.IndexOf(',');
                     tmpStrName = tmpStr.Substring(0, tmpInt);
-                    // The stored name is the list text as saved, including its ":" prefix.
+                    // The saved name field is the row text; the pose's name is that without its ":".
                     pauseListBox.Items.Add(tmpStrName);
 
-                    myPause[i].NAME = tmpStrName;
+                    myPause[i].NAME = tmpStrName.Substring(1);
 
                     tmpStr = tmpStr.Substring(tmpInt + 1);
                     tmpInt = tmpStr.IndexOf(',');
