@@ -30,9 +30,10 @@ namespace lorviVik.Tests
             throw new MissingFieldException(o.GetType().Name, name);
         }
 
-        public static void Call(object o, string method, object sender, EventArgs e)
+        /// <summary>Calls a private handler, or a control's protected On... method that raises an event.</summary>
+        public static void Call(object o, string method, params object[] args)
         {
-            try { o.GetType().GetMethod(method, Any).Invoke(o, new object[] { sender, e }); }
+            try { o.GetType().GetMethod(method, Any).Invoke(o, args); }
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
@@ -69,7 +70,7 @@ namespace lorviVik.Tests
                 }
                 seen.Add(f);
                 captions.Add(f.Text);
-                watch.Restart();
+                timer.Stop();
                 try
                 {
                     if (captions.Count <= answers.Length) answers[captions.Count - 1](f);
@@ -80,6 +81,8 @@ namespace lorviVik.Tests
                     error = error ?? ex;
                     f.Close();
                 }
+                watch.Restart();
+                timer.Start();
             };
             timer.Start();
             try { act(); }
