@@ -31,11 +31,11 @@ namespace lorviVik.Tests
             info.LayoutData[5].SID = 7;
             info.LayoutData[5].HomePos = 90;
             string path = Path.Combine(dir, "kun.osf");
-            Ui.Modal(() => Ui.Click(f, "保存ToolStripMenuItem"), Ui.Choose(Ui.Get<SaveFileDialog>(f, "saveFileDialog1"), path));
+            Ui.Save(f, path);
             Assert.EndsWith("kun.osf", f.Text);
 
             Form1 g = Show();
-            Assert.Single(Ui.Modal(() => Ui.Click(g, "開くToolStripMenuItem"), Ui.Choose(Ui.Get<OpenFileDialog>(g, "openFileDialog1"), path)));
+            Assert.Single(Ui.Open(g, path));
             RobotInfo read = Ui.Get<RobotInfo>(g, "myRobotInfo");
             Assert.Equal("kun", read.RoboName);
             Assert.Equal("/dev/ttyUSB0", read.ComName);
@@ -55,8 +55,7 @@ namespace lorviVik.Tests
         {
             File.WriteAllText(Path.Combine(dir, "bad.osf"), "<<NAME>>\nrobo\n<<COM>>\nCOM3\n");
             Form1 f = Show();
-            var shown = Ui.Modal(() => Ui.Click(f, "開くToolStripMenuItem"),
-                Ui.Choose(Ui.Get<OpenFileDialog>(f, "openFileDialog1"), Path.Combine(dir, "bad.osf")));
+            var shown = Ui.Open(f, Path.Combine(dir, "bad.osf"));
             Assert.Equal("ファイルオープンエラー２", shown[1]);
             Assert.Equal("Object User Interface _Proto_", f.Text);
         }

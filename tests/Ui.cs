@@ -91,14 +91,26 @@ namespace lorviVik.Tests
             return captions;
         }
 
-        /// <summary>Answers a file dialog with a path typed into its name box.</summary>
-        public static Action<Form> Choose(FileDialog dialog, string path)
+        /// <summary>Picks 開く in the form's file menu and types path into its file dialog.</summary>
+        public static List<string> Open(Form form, string path)
         {
-            return f =>
+            return FileMenu(form, "開くToolStripMenuItem", "openFileDialog1", path);
+        }
+
+        /// <summary>Picks 保存 in the form's file menu and types path into its file dialog.</summary>
+        public static List<string> Save(Form form, string path)
+        {
+            return FileMenu(form, "保存ToolStripMenuItem", "saveFileDialog1", path);
+        }
+
+        static List<string> FileMenu(Form form, string item, string dialog, string path)
+        {
+            FileDialog d = Get<FileDialog>(form, dialog);
+            return Modal(() => Click(form, item), f =>
             {
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Get<Button>(dialog, "openSaveButton").PerformClick();
-            };
+                Get<ComboBox>(d, "fileNameComboBox").Text = path;
+                Get<Button>(d, "openSaveButton").PerformClick();
+            });
         }
 
         /// <summary>Lets queued messages and timers run for the given time.</summary>
@@ -237,7 +249,7 @@ namespace lorviVik.Tests
         {
             Form1 f = Show();
             string path = RobotFile(comName);
-            Ui.Modal(() => Ui.Click(f, "開くToolStripMenuItem"), Ui.Choose(Ui.Get<OpenFileDialog>(f, "openFileDialog1"), path));
+            Ui.Open(f, path);
             return f;
         }
 
