@@ -166,6 +166,7 @@ namespace lorviVik
         /// </summary>
         private void 開くToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            System.IO.StreamReader sr = null;
             try
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -178,7 +179,7 @@ namespace lorviVik
                     // Only the file name is kept, so the file is opened from the working directory
                     // rather than from the folder chosen in the dialog.
                     openFileName = System.IO.Path.GetFileName(openFileDialog1.FileName);
-                    System.IO.StreamReader sr = new System.IO.StreamReader(openFileName);
+                    sr = new System.IO.StreamReader(openFileName);
 
                     while (true)
                     {
@@ -336,6 +337,7 @@ namespace lorviVik
 
             catch (Exception ex)
             {
+                if (sr != null) sr.Close();
                 MessageBox.Show("ファイルを開けませんでした。\n\n" + ex.ToString(), "ファイルオープンエラー１");
             }
         }
@@ -482,86 +484,99 @@ namespace lorviVik
             {
 
 
-                System.IO.StreamReader sr = new System.IO.StreamReader(fName);
-                Pause[] myPause;
-                int mortionAmount;
-                string readData, readData2;
-                int tempIndex;
-                int comLayout = myRobotInfo.LayoutAmount;
-
-
-
-
-                //モーションストアフォーマットから読みだし
-
-                mortionAmount = Convert.ToInt32(sr.ReadLine());
-                // Holds at most 100 steps; a file that declares more than 100 steps throws when
-                // the extra steps are read.
-                myPause = new Pause[100];
-                for (int z = 0; z < 100; z++)
+                System.IO.StreamReader sr = null;
+                try
                 {
-                    myPause[z] = new Pause(comLayout);
-                }
-                // Each step line reads as name,speed, then BID,SID,Pos for each layout entry, and
-                // every field ends with a comma. A step whose last Pos has no comma after it
-                // throws, because IndexOf returns -1.
-                for (int z = 0; z < mortionAmount; z++)
-                {
+                    sr = new System.IO.StreamReader(fName);
+                    Pause[] myPause;
+                    int mortionAmount;
+                    string readData, readData2;
+                    int tempIndex;
+                    int comLayout = myRobotInfo.LayoutAmount;
 
-                    //モーションネームの取得
-                    readData = sr.ReadLine(); //name,speed,･･･
-                    tempIndex = readData.IndexOf(',');
-                    readData2 = readData.Substring(0, tempIndex);
-                    myPause[z].NAME = readData2;
-                    readData = readData.Substring(tempIndex + 1); //speed･･･
 
-                    //モーション動作速度の取得
-                    tempIndex = readData.IndexOf(',');
-                    myPause[z].SPEED = Convert.ToInt32(readData.Substring(0, tempIndex));
-                    readData = readData.Substring(tempIndex + 1); //削るところ
 
-                    //モーション動作１ポイントの取得
-                    for (int y = 0; y < comLayout; y++)
+
+                    //モーションストアフォーマットから読みだし
+
+                    mortionAmount = Convert.ToInt32(sr.ReadLine());
+                    // Holds at most 100 steps; a file that declares more than 100 steps throws when
+                    // the extra steps are read.
+                    myPause = new Pause[100];
+                    for (int z = 0; z < 100; z++)
                     {
+                        myPause[z] = new Pause(comLayout);
+                    }
+                    // Each step line reads as name,speed, then BID,SID,Pos for each layout entry, and
+                    // every field ends with a comma. A step whose last Pos has no comma after it
+                    // throws, because IndexOf returns -1.
+                    for (int z = 0; z < mortionAmount; z++)
+                    {
+
+                        //モーションネームの取得
+                        readData = sr.ReadLine(); //name,speed,･･･
                         tempIndex = readData.IndexOf(',');
-                        myPause[z].POS[y].BID = Convert.ToInt32(readData.Substring(0, tempIndex));
-                        readData = readData.Substring(tempIndex + 1);
+                        readData2 = readData.Substring(0, tempIndex);
+                        myPause[z].NAME = readData2;
+                        readData = readData.Substring(tempIndex + 1); //speed･･･
+
+                        //モーション動作速度の取得
                         tempIndex = readData.IndexOf(',');
-                        myPause[z].POS[y].SID = Convert.ToInt32(readData.Substring(0, tempIndex));
-                        readData = readData.Substring(tempIndex + 1);
-                        tempIndex = readData.IndexOf(',');
-                        myPause[z].POS[y].Pos = Convert.ToInt32(readData.Substring(0, tempIndex));
-                        readData = readData.Substring(tempIndex + 1);
+                        myPause[z].SPEED = Convert.ToInt32(readData.Substring(0, tempIndex));
+                        readData = readData.Substring(tempIndex + 1); //削るところ
+
+                        //モーション動作１ポイントの取得
+                        for (int y = 0; y < comLayout; y++)
+                        {
+                            tempIndex = readData.IndexOf(',');
+                            myPause[z].POS[y].BID = Convert.ToInt32(readData.Substring(0, tempIndex));
+                            readData = readData.Substring(tempIndex + 1);
+                            tempIndex = readData.IndexOf(',');
+                            myPause[z].POS[y].SID = Convert.ToInt32(readData.Substring(0, tempIndex));
+                            readData = readData.Substring(tempIndex + 1);
+                            tempIndex = readData.IndexOf(',');
+                            myPause[z].POS[y].Pos = Convert.ToInt32(readData.Substring(0, tempIndex));
+                            readData = readData.Substring(tempIndex + 1);
+                        }
+                    }
+
+                    sr.Close();
+
+                    //BID存在チェック
+                    bidExsist[0] = false;
+                    bidExsist[1] = false;
+                    bidExsist[2] = false;
+                    bidExsist[3] = false;
+                    for (int x = 0; x < myRobotInfo.LayoutAmount; x++)
+                    {
+                        // Only BID 0..3 can be marked; a larger BID is skipped here, and its frame is
+                        // never sent.
+                        if (myRobotInfo.LayoutData[x].BID < 4)
+                        {
+                            bidExsist[myRobotInfo.LayoutData[x].BID] = true;
+                        }
+                    }
+
+                    //モーションを実行する
+                    if (mortionAmount > 0)
+                    {
+                        for (int x = 0; x < mortionAmount; x++)
+                        {
+                            servoMoveAll(myPause[x]);
+                            // Waits SPEED*20 ms before the next step; a SPEED of 10 gives 200 ms. This
+                            // blocks the UI thread for the whole sequence.
+                            System.Threading.Thread.Sleep(myPause[x].SPEED * 20);
+                        }
                     }
                 }
-
-                sr.Close();
-
-                //BID存在チェック
-                bidExsist[0] = false;
-                bidExsist[1] = false;
-                bidExsist[2] = false;
-                bidExsist[3] = false;
-                for (int x = 0; x < myRobotInfo.LayoutAmount; x++)
+                catch (Exception ex)
                 {
-                    // Only BID 0..3 can be marked; a larger BID is skipped here, and its frame is
-                    // never sent.
-                    if (myRobotInfo.LayoutData[x].BID < 4)
-                    {
-                        bidExsist[myRobotInfo.LayoutData[x].BID] = true;
-                    }
-                }
-
-                //モーションを実行する
-                if (mortionAmount > 0)
-                {
-                    for (int x = 0; x < mortionAmount; x++)
-                    {
-                        servoMoveAll(myPause[x]);
-                        // Waits SPEED*20 ms before the next step; a SPEED of 10 gives 200 ms. This
-                        // blocks the UI thread for the whole sequence.
-                        System.Threading.Thread.Sleep(myPause[x].SPEED * 20);
-                    }
+                    // A missing or damaged motion file stops rule checking too, as comChk does, so the
+                    // timer does not show the message again on every tick.
+                    if (sr != null) sr.Close();
+                    timer1.Enabled = false;
+                    this.ruleStartCheckBox.Checked = false;
+                    MessageBox.Show("モーションファイルを実行できませんでした。\n\n" + ex.ToString(), "ファイルエラー");
                 }
             }
             else
@@ -904,10 +919,10 @@ namespace lorviVik
                 if (this.on[i].Checked == true)
                 {
 
-                    // A blank or non-numeric Min or Max throws here, and the tick handler does not
-                    // catch it.
-                    int min = Convert.ToInt32(this.minTextBox[i].Text) ;
-                    int max = Convert.ToInt32(this.maxTextBox[i].Text) ;
+                    // A rule whose Min or Max is blank or not a number, as while it is typed, is
+                    // skipped.
+                    int min, max;
+                    if (!int.TryParse(this.minTextBox[i].Text, out min) || !int.TryParse(this.maxTextBox[i].Text, out max)) continue;
 
                     // Swaps reversed bounds, so 50 and 10 behave like 10 to 50.
                     if (min > max)

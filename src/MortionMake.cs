@@ -366,9 +366,9 @@ namespace lorviVik
                 if (Regex.IsMatch(stb.Text, @"^[-+]?\d{1,3}$"))
                 {
                     Int32 tmpInt = Convert.ToInt32(stb.Text);
-                    if (tmpInt > -255 && tmpInt < 255)
+                    // HomePos plus the offset must land in 0–254, the slider's range.
+                    if (myRobotInfo.LayoutData[id].HomePos + tmpInt >= 0 && myRobotInfo.LayoutData[id].HomePos + tmpInt <= 254)
                     {
-                        // HomePos plus the offset must land in 0–254, or setting Value throws.
                         myTrackBar[id].Value = myRobotInfo.LayoutData[id].HomePos + Convert.ToInt32(stb.Text);
                         servoMove(myRobotInfo.LayoutData[id].BID, myRobotInfo.LayoutData[id].SID, myTrackBar[id].Value, 1);
                     }
@@ -475,7 +475,7 @@ namespace lorviVik
             Int32 count = pauseListBox.Items.Count;
 
 
-            if (count > 0)
+            if (count > 0 && selectId >= 0)
             {
                 pauseListBox.Items.Insert(pauseListBox.SelectedIndex, pauseListBox.SelectedItem);
                 for (Int32 i = count; i > selectId; i--)
@@ -501,9 +501,10 @@ namespace lorviVik
 
         private void updateButton_Click(object sender, System.EventArgs e)
         {
+            // With no row selected there is nothing to update.
+            if (pauseListBox.SelectedIndex < 0) return;
             // Detached so the reselect below does not resend the pose and sleep.
             pauseListBox.SelectedIndexChanged -= new System.EventHandler(pauseListBox_SelectedIndexChanged);
-            // A row must be selected. An index of -1 would throw on the array.
             Int32 selectId = pauseListBox.SelectedIndex;
 
             myPause[selectId].NAME = addTextBox.Text;
@@ -552,7 +553,7 @@ namespace lorviVik
         /// </summary>
         private void downButton_Click(object sender, System.EventArgs e)
         {
-            if (pauseListBox.SelectedIndex < pauseListBox.Items.Count - 1)
+            if (pauseListBox.SelectedIndex >= 0 && pauseListBox.SelectedIndex < pauseListBox.Items.Count - 1)
             {
                 pauseListBox.SelectedIndexChanged -= new System.EventHandler(pauseListBox_SelectedIndexChanged);
                 Int32 selectId = pauseListBox.SelectedIndex;
@@ -602,7 +603,7 @@ namespace lorviVik
         /// </summary>
         private void pauseListBox_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            if (pauseListBox.SelectedIndex == -1) pauseListBox.SelectedIndex = 1;
+            if (pauseListBox.SelectedIndex == -1) pauseListBox.SelectedIndex = 0;
 
             for (Int32 i = 0; i < layoutAmount; i++)
             {
@@ -631,52 +632,64 @@ namespace lorviVik
             {
                 // Detached so that filling the list does not send each pose.
                 pauseListBox.SelectedIndexChanged -= new System.EventHandler(pauseListBox_SelectedIndexChanged);
-                StreamReader MyStreamReader = new StreamReader(openFileDialog1.FileName);
-                // The count must be 100 or less, and each line must carry at least layoutAmount
-                // triples.
-                Int32 pauseAmount = Convert.ToInt32(MyStreamReader.ReadLine());
-
-                pauseListBox.Items.Clear();
-
-                String tmpStr;
-                String tmpStrName;
-                Int32 tmpInt;
-                for (Int32 i = 0; i < pauseAmount; i++)
+                StreamReader MyStreamReader = null;
+                try
                 {
-                    tmpStr = MyStreamReader.ReadLine();
-                    tmpInt = tmpStr.IndexOf(',');
-                    tmpStrName = tmpStr.Substring(0, tmpInt);
-                    // The saved name field is the row text; the pose's name is that without its ":".
-                    pauseListBox.Items.Add(tmpStrName);
+                    MyStreamReader = new StreamReader(openFileDialog1.FileName);
+                    // The count must be 100 or less, and each line must carry at least layoutAmount
+                    // triples.
+                    Int32 pauseAmount = Convert.ToInt32(MyStreamReader.ReadLine());
 
-                    myPause[i].NAME = tmpStrName.Substring(1);
+                    pauseListBox.Items.Clear();
 
-                    tmpStr = tmpStr.Substring(tmpInt + 1);
-                    tmpInt = tmpStr.IndexOf(',');
-                    myPause[i].SPEED = Convert.ToInt32(tmpStr.Substring(0, tmpInt));
-
-                    tmpStr = tmpStr.Substring(tmpInt + 1);
-                    for (Int32 j = 0; j < layoutAmount; j++)
+                    String tmpStr;
+                    String tmpStrName;
+                    Int32 tmpInt;
+                    for (Int32 i = 0; i < pauseAmount; i++)
                     {
+                        tmpStr = MyStreamReader.ReadLine();
                         tmpInt = tmpStr.IndexOf(',');
-                        myPause[i].POS[j].BID = Convert.ToInt32(tmpStr.Substring(0, tmpInt));
+                        tmpStrName = tmpStr.Substring(0, tmpInt);
+                        // The saved name field is the row text; the pose's name is that without its ":".
+                        pauseListBox.Items.Add(tmpStrName);
+
+                        myPause[i].NAME = tmpStrName.Substring(1);
+
                         tmpStr = tmpStr.Substring(tmpInt + 1);
                         tmpInt = tmpStr.IndexOf(',');
-                        myPause[i].POS[j].SID = Convert.ToInt32(tmpStr.Substring(0, tmpInt));
+                        myPause[i].SPEED = Convert.ToInt32(tmpStr.Substring(0, tmpInt));
+
                         tmpStr = tmpStr.Substring(tmpInt + 1);
-                        tmpInt = tmpStr.IndexOf(',');
-                        myPause[i].POS[j].Pos = Convert.ToInt32(tmpStr.Substring(0, tmpInt));
-                        tmpStr = tmpStr.Substring(tmpInt + 1);
+                        for (Int32 j = 0; j < layoutAmount; j++)
+                        {
+                            tmpInt = tmpStr.IndexOf(',');
+                            myPause[i].POS[j].BID = Convert.ToInt32(tmpStr.Substring(0, tmpInt));
+                            tmpStr = tmpStr.Substring(tmpInt + 1);
+                            tmpInt = tmpStr.IndexOf(',');
+                            myPause[i].POS[j].SID = Convert.ToInt32(tmpStr.Substring(0, tmpInt));
+                            tmpStr = tmpStr.Substring(tmpInt + 1);
+                            tmpInt = tmpStr.IndexOf(',');
+                            myPause[i].POS[j].Pos = Convert.ToInt32(tmpStr.Substring(0, tmpInt));
+                            tmpStr = tmpStr.Substring(tmpInt + 1);
+                        }
+
+
                     }
 
 
+                    this.Text = title + "  " + System.IO.Path.GetFileName(openFileDialog1.FileName);
                 }
-
-
-                this.Text = title + "  " + System.IO.Path.GetFileName(openFileDialog1.FileName);
-
-                MyStreamReader.Close();
-                pauseListBox.SelectedIndexChanged += new System.EventHandler(pauseListBox_SelectedIndexChanged);
+                catch (Exception ex)
+                {
+                    MessageBox.Show("ファイルを開けませんでした。\n\n" + ex.ToString(), "ファイルオープンエラー");
+                }
+                finally
+                {
+                    // Runs also when a line fails to parse, so the file is not left open and
+                    // choosing a row sends its pose again.
+                    if (MyStreamReader != null) MyStreamReader.Close();
+                    pauseListBox.SelectedIndexChanged += new System.EventHandler(pauseListBox_SelectedIndexChanged);
+                }
 
             }
             else
@@ -795,7 +808,7 @@ namespace lorviVik
             }
             // Fixed speed used for the move home, independent of the speed box.
             cSpeed = 50;
-            sndServoData();
+            if (comChk()) sndServoData();
         }
 
         /// <summary>

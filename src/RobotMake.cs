@@ -110,6 +110,7 @@ namespace lorviVik
             // Blocks until the dialog closes; the slot is redrawn from LayoutData even if nothing
             // was saved.
             dlg.ShowDialog();
+            dlg.Dispose();
 
             if (myRobotInfo.LayoutData[butId].DispOn)
             {

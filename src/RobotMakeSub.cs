@@ -126,9 +126,9 @@ namespace lorviVik
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // Both fields must be non-empty and hold only ASCII digits; full-width digits fail. A
-            // digit string beyond Int32 range makes Convert.ToInt32 throw.
-            if (Regex.IsMatch(sidTextBox.Text, @"^[0-9]+$") && Regex.IsMatch(bidTextBox.Text, @"^[0-9]+$"))
+            // Both fields must hold one to nine ASCII digits, so that they fit in an Int32;
+            // full-width digits fail.
+            if (Regex.IsMatch(sidTextBox.Text, @"^[0-9]{1,9}$") && Regex.IsMatch(bidTextBox.Text, @"^[0-9]{1,9}$"))
             {
                 myRobotInfo.LayoutData[myId].BID = Convert.ToInt32(bidTextBox.Text);
                 myRobotInfo.LayoutData[myId].SID = Convert.ToInt32(sidTextBox.Text);

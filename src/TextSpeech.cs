@@ -43,14 +43,12 @@ namespace lorviVik
             mciSendString(strCommand, null, 0, IntPtr.Zero);
         }
         /// <summary>
-        /// The stop right after play closes the clip, so the song may end almost as soon as it
-        /// starts.
+        /// Stops what is playing and starts the song, which plays on until the next mp3Stop.
         /// </summary>
         public void playSong3()
         {
             mp3Stop();
             mp3Play("song3.mp3");
-            mp3Stop();
         }
         /// <summary>
         /// Each syllable becomes one clip number: the consonant base plus the vowel offset. For
@@ -61,21 +59,20 @@ namespace lorviVik
         {
             int cnt1 = 0;
             int cnt3 = 0;
-            // At most 100 syllables fit in the buffer; longer text throws.
-            byte[] ms = new byte[100];
+            // A syllable takes at least one character, so the buffer holds as many as the text has.
+            byte[] ms = new byte[myS.Length];
             string myString = myS;
             int len = myString.Length;
             string s = "";
-            // The do-while body always runs once, so empty input throws on Substring; a consonant
-            // at the very end also throws because its vowel is missing.
-            do
+            // Empty input speaks nothing; a consonant at the very end has no vowel and keeps its base.
+            while (!(len <= cnt3))
             {
                 s = myString.Substring(cnt3, 1);
                 ms[cnt1] = chkSiOn(s);
                 cnt3 += 1;
                 // Values above 5 are consonant bases, so the next character is read as the vowel
                 // that finishes the syllable.
-                if (ms[cnt1] > 5)
+                if (ms[cnt1] > 5 && cnt3 < len)
                 {
                     s = myString.Substring(cnt3, 1);
                     ms[cnt1] += chkBoOn(s);
@@ -83,7 +80,6 @@ namespace lorviVik
                 }
                 cnt1 += 1;
             }
-            while (!(len <= cnt3));
             // Each clip gets 250 ms before it is stopped and closed, so every syllable is cut to
             // that length.
             for (int cnt = 0; cnt <= cnt1 - 1; cnt++)

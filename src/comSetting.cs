@@ -111,7 +111,7 @@ namespace lorviVik
 
         private void button1_Click(object sender, EventArgs e)
         {
-            if (Regex.IsMatch(bpsTextBox.Text, @"^[0-9]+$"))
+            if (Regex.IsMatch(bpsTextBox.Text, @"^[0-9]{1,9}$"))
             {
                 myRobotInfo.ComName = comComboBox.Text;
                 myRobotInfo.ComBps = Convert.ToInt32(bpsTextBox.Text);
