@@ -615,11 +615,12 @@ namespace lorviVik
             // POS entries.
             for (int i = 0; i < myRobotInfo.LayoutAmount; i++)
             {
-                if (myRobotInfo.LayoutData[i].DispOn == true)
+                if (myRobotInfo.LayoutData[i].DispOn == true && myPause.POS[i].BID < 4 && myPause.POS[i].SID < 12)
                 {
                     // The target is the stored offset plus the layout's HomePos, kept in cPos by
                     // board and servo. A servo whose DispOn is false keeps its previous cPos
-                    // value. BID must be 0..3 and SID 0..11 or the index throws.
+                    // value; one outside BID 0..3 and SID 0..11 has no place in cPos and is
+                    // skipped.
                     cPos[myPause.POS[i].BID, myPause.POS[i].SID] = myPause.POS[i].Pos + myRobotInfo.LayoutData[i].HomePos;
                 } 
             }

@@ -247,7 +247,8 @@ namespace lorviVik
             }
 
             cSpeed = 100;
-            // Sized for BID below 4 and SID below 12. Any other pair throws when a pose is sent.
+            // Sized for BID below 4 and SID below 12. A servo with any other pair is skipped when a
+            // pose is sent.
             cPos = new Int32[4, 12];
         }
 
@@ -300,7 +301,7 @@ namespace lorviVik
                 cSpeed = myPause[pauseId].SPEED;
                 for (Int32 i = 0; i < layoutAmount; i++)
                 {
-                    if (myRobotInfo.LayoutData[i].DispOn == true)
+                    if (myRobotInfo.LayoutData[i].DispOn == true && myPause[pauseId].POS[i].BID < 4 && myPause[pauseId].POS[i].SID < 12)
                     {
                         cPos[myPause[pauseId].POS[i].BID, myPause[pauseId].POS[i].SID] = (myPause[pauseId].POS[i].Pos + myRobotInfo.LayoutData[i].HomePos);
                     }
@@ -361,9 +362,9 @@ namespace lorviVik
 
             if (e.KeyCode == System.Windows.Forms.Keys.Return)
             {
-                // Accepts an optional sign and 1–3 digits, so "+12" and "-7" pass and "1.5" or
-                // "1000" do not.
-                if (Regex.IsMatch(stb.Text, @"^[-+]?\d{1,3}$"))
+                // Accepts an optional sign and 1–3 ASCII digits, so "+12" and "-7" pass and "1.5",
+                // "1000" or full-width digits do not.
+                if (Regex.IsMatch(stb.Text, @"^[-+]?[0-9]{1,3}$"))
                 {
                     Int32 tmpInt = Convert.ToInt32(stb.Text);
                     // HomePos plus the offset must land in 0–254, the slider's range.
@@ -406,6 +407,19 @@ namespace lorviVik
             else return value;
         }
 
+        /// <summary>
+        /// The speed box must hold 1–3 ASCII digits, as a pose waits SPEED × 20 ms after it is sent.
+        /// </summary>
+        private Boolean speedChk()
+        {
+            if (!Regex.IsMatch(playTextBox.Text, @"^[0-9]{1,3}$"))
+            {
+                MessageBox.Show("半角数字を入力してください。", "入力エラー");
+                return false;
+            }
+            return true;
+        }
+
         private void m5Button_Click(object sender, System.EventArgs e)
         {
 
@@ -445,6 +459,7 @@ namespace lorviVik
 
         private void addButton_Click(object sender, System.EventArgs e)
         {
+            if (!speedChk()) return;
             // Rows are shown with a leading ":". The selection handler strips the first character
             // to get the name back.
             pauseListBox.Items.Add(":" + addTextBox.Text);
@@ -452,7 +467,7 @@ namespace lorviVik
             Int32 cnt = pauseListBox.Items.Count;
 
             myPause[cnt - 1].NAME = addTextBox.Text;
-            // Speed comes from the play box and must parse as an integer, or Convert throws.
+            // Speed comes from the play box, checked above.
             myPause[cnt - 1].SPEED = Convert.ToInt32(playTextBox.Text);
 
             for (Int32 i = 0; i < layoutAmount; i++)
@@ -503,6 +518,7 @@ namespace lorviVik
         {
             // With no row selected there is nothing to update.
             if (pauseListBox.SelectedIndex < 0) return;
+            if (!speedChk()) return;
             // Detached so the reselect below does not resend the pose and sleep.
             pauseListBox.SelectedIndexChanged -= new System.EventHandler(pauseListBox_SelectedIndexChanged);
             Int32 selectId = pauseListBox.SelectedIndex;
@@ -802,8 +818,10 @@ namespace lorviVik
                 {
                     myTextBox[i].Text = "0";
                     myTrackBar[i].Value = myRobotInfo.LayoutData[i].HomePos;
-                    // BID must be below 4 and SID below 12, as for every cPos access.
-                    cPos[myRobotInfo.LayoutData[i].BID, myRobotInfo.LayoutData[i].SID] = myRobotInfo.LayoutData[i].HomePos;
+                    // Only BID below 4 and SID below 12 have a place in cPos, as for every cPos
+                    // access.
+                    if (myRobotInfo.LayoutData[i].BID < 4 && myRobotInfo.LayoutData[i].SID < 12)
+                        cPos[myRobotInfo.LayoutData[i].BID, myRobotInfo.LayoutData[i].SID] = myRobotInfo.LayoutData[i].HomePos;
                 }
             }
             // Fixed speed used for the move home, independent of the speed box.
