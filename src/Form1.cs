@@ -828,9 +828,10 @@ namespace lorviVik
 
             System.Threading.Thread.Sleep(100);
 
-            // Reads only what arrived within 100 ms. Indexes that were never filled stay 0 rather
-            // than causing a failure.
-            this.serialPort1.Read(rcvData, 0, this.serialPort1.BytesToRead);
+            // Reads only what arrived within 100 ms, and nothing when no reply came, as a read of
+            // nothing waits for the next byte. Indexes that were never filled stay 0 rather than
+            // causing a failure.
+            if (this.serialPort1.BytesToRead > 0) this.serialPort1.Read(rcvData, 0, this.serialPort1.BytesToRead);
 
             this.s1TextBox.Text = rcvData[4].ToString();
             this.s2TextBox.Text = rcvData[5].ToString();
@@ -861,7 +862,7 @@ namespace lorviVik
 
             System.Threading.Thread.Sleep(100);
 
-            this.serialPort1.Read(rcvData, 0, this.serialPort1.BytesToRead);
+            if (this.serialPort1.BytesToRead > 0) this.serialPort1.Read(rcvData, 0, this.serialPort1.BytesToRead);
 
             s1TextBox.Text = ((rcvData[4] << 8) + rcvData[5]).ToString();
             s2TextBox.Text = ((rcvData[6] << 8) + rcvData[7]).ToString();
@@ -907,7 +908,7 @@ namespace lorviVik
             // old zeros in rcvData.
             System.Threading.Thread.Sleep(50);
 
-            this.serialPort1.Read(rcvData, 0, this.serialPort1.BytesToRead);
+            if (this.serialPort1.BytesToRead > 0) this.serialPort1.Read(rcvData, 0, this.serialPort1.BytesToRead);
 
             this.s1TextBox.Text = rcvData[4].ToString();
             this.s2TextBox.Text = rcvData[5].ToString();
