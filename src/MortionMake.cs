@@ -459,6 +459,8 @@ namespace lorviVik
 
         private void addButton_Click(object sender, System.EventArgs e)
         {
+            // The pool holds 100 poses, so a full list takes no more.
+            if (pauseListBox.Items.Count >= 100) return;
             if (!speedChk()) return;
             // Rows are shown with a leading ":". The selection handler strips the first character
             // to get the name back.
@@ -490,7 +492,7 @@ namespace lorviVik
             Int32 count = pauseListBox.Items.Count;
 
 
-            if (count > 0 && selectId >= 0)
+            if (count > 0 && count < 100 && selectId >= 0)
             {
                 pauseListBox.Items.Insert(pauseListBox.SelectedIndex, pauseListBox.SelectedItem);
                 for (Int32 i = count; i > selectId; i--)
