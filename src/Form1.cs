@@ -571,8 +571,8 @@ namespace lorviVik
                 }
                 catch (Exception ex)
                 {
-                    // A missing or damaged motion file stops rule checking too, as comChk does, so the
-                    // timer does not show the message again on every tick.
+                    // A missing or damaged motion file stops rule checking too, as comChk does, so
+                    // the timer does not show the message again on every tick.
                     if (sr != null) sr.Close();
                     timer1.Enabled = false;
                     this.ruleStartCheckBox.Checked = false;

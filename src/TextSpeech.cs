@@ -59,12 +59,14 @@ namespace lorviVik
         {
             int cnt1 = 0;
             int cnt3 = 0;
-            // A syllable takes at least one character, so the buffer holds as many as the text has.
+            // A syllable takes at least one character, so the buffer holds as many as the text
+            // has.
             byte[] ms = new byte[myS.Length];
             string myString = myS;
             int len = myString.Length;
             string s = "";
-            // Empty input speaks nothing; a consonant at the very end has no vowel and keeps its base.
+            // Empty input speaks nothing; a consonant at the very end has no vowel and keeps its
+            // base.
             while (!(len <= cnt3))
             {
                 s = myString.Substring(cnt3, 1);
