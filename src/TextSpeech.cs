@@ -1,7 +1,7 @@
-using global::System;
-using global::System.Runtime.InteropServices;
-using global::System.Text;
-using global::System.Threading;
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
 
 namespace lorviVik
 {
@@ -11,7 +11,7 @@ namespace lorviVik
     /// </summary>
     internal class TextSpeech
     {
-        [global::System.Runtime.InteropServices.DllImport("winmm.dll")]
+        [DllImport("winmm.dll")]
         private static extern int mciSendString(string command, StringBuilder buffer, int bufferSize, IntPtr hwndCallback);
         private string aliasName = "MediaFile";
         public TextSpeech()
@@ -57,36 +57,35 @@ namespace lorviVik
         /// </summary>
         public void Talk(string myS)
         {
-            int cnt1 = 0;
-            int cnt3 = 0;
+            int clipCount = 0;
+            int charIndex = 0;
             // A syllable takes at least one character, so the buffer holds as many as the text
             // has.
-            byte[] ms = new byte[myS.Length];
-            string myString = myS;
-            int len = myString.Length;
+            byte[] clips = new byte[myS.Length];
+            int len = myS.Length;
             string s = "";
             // Empty input speaks nothing; a consonant at the very end has no vowel and keeps its
             // base.
-            while (!(len <= cnt3))
+            while (charIndex < len)
             {
-                s = myString.Substring(cnt3, 1);
-                ms[cnt1] = chkSiOn(s);
-                cnt3 += 1;
+                s = myS.Substring(charIndex, 1);
+                clips[clipCount] = chkSiOn(s);
+                charIndex += 1;
                 // Values above 5 are consonant bases, so the next character is read as the vowel
                 // that finishes the syllable.
-                if (ms[cnt1] > 5 && cnt3 < len)
+                if (clips[clipCount] > 5 && charIndex < len)
                 {
-                    s = myString.Substring(cnt3, 1);
-                    ms[cnt1] += chkBoOn(s);
-                    cnt3 += 1;
+                    s = myS.Substring(charIndex, 1);
+                    clips[clipCount] += chkBoOn(s);
+                    charIndex += 1;
                 }
-                cnt1 += 1;
+                clipCount += 1;
             }
             // Each clip gets 250 ms before it is stopped and closed, so every syllable is cut to
             // that length.
-            for (int cnt = 0; cnt <= cnt1 - 1; cnt++)
+            for (int cnt = 0; cnt < clipCount; cnt++)
             {
-                mp3Play(Convert.ToString(ms[cnt]) + ".mp3");
+                mp3Play(Convert.ToString(clips[cnt]) + ".mp3");
                 Thread.Sleep(250);
                 mp3Stop();
             }
@@ -94,165 +93,165 @@ namespace lorviVik
         private byte chkSiOn(string s)
         {
             // Characters outside the table give 0, which is played as "0.mp3".
-            byte chkSiOnCntR = 0;
-            switch (s ?? "")
+            byte clipBase = 0;
+            switch (s)
             {
                 case "a":
                     {
-                        chkSiOnCntR = 1;
+                        clipBase = 1;
                         break;
                     }
 
                 case "i":
                     {
-                        chkSiOnCntR = 2;
+                        clipBase = 2;
                         break;
                     }
 
                 case "u":
                     {
-                        chkSiOnCntR = 3;
+                        clipBase = 3;
                         break;
                     }
 
                 case "e":
                     {
-                        chkSiOnCntR = 4;
+                        clipBase = 4;
                         break;
                     }
 
                 case "o":
                     {
-                        chkSiOnCntR = 5;
+                        clipBase = 5;
                         break;
                     }
 
                 case "k":
                     {
-                        chkSiOnCntR = 6;
+                        clipBase = 6;
                         break;
                     }
 
                 // The bases step by 5 so that each consonant row holds five vowel offsets, 0 to 4.
                 case "s":
                     {
-                        chkSiOnCntR = 11;
+                        clipBase = 11;
                         break;
                     }
 
                 case "t":
                     {
-                        chkSiOnCntR = 16;
+                        clipBase = 16;
                         break;
                     }
 
                 case "n":
                     {
-                        chkSiOnCntR = 21;
+                        clipBase = 21;
                         break;
                     }
 
                 case "h":
                     {
-                        chkSiOnCntR = 26;
+                        clipBase = 26;
                         break;
                     }
 
                 case "m":
                     {
-                        chkSiOnCntR = 31;
+                        clipBase = 31;
                         break;
                     }
 
                 case "y":
                     {
-                        chkSiOnCntR = 36;
+                        clipBase = 36;
                         break;
                     }
 
                 case "r":
                     {
-                        chkSiOnCntR = 41;
+                        clipBase = 41;
                         break;
                     }
 
                 case "w":
                     {
-                        chkSiOnCntR = 46;
+                        clipBase = 46;
                         break;
                     }
 
                 case "g":
                     {
-                        chkSiOnCntR = 51;
+                        clipBase = 51;
                         break;
                     }
 
                 case "z":
                     {
-                        chkSiOnCntR = 56;
+                        clipBase = 56;
                         break;
                     }
 
                 case "d":
                     {
-                        chkSiOnCntR = 61;
+                        clipBase = 61;
                         break;
                     }
 
                 case "b":
                     {
-                        chkSiOnCntR = 66;
+                        clipBase = 66;
                         break;
                     }
             }
 
-            return chkSiOnCntR;
+            return clipBase;
         }
         private byte chkBoOn(string s)
         {
-            byte chkBoOnCntR = 0;
-            switch (s ?? "")
+            byte vowelOffset = 0;
+            switch (s)
             {
                 case "a":
                     {
-                        chkBoOnCntR = 0;
+                        vowelOffset = 0;
                         break;
                     }
 
                 case "i":
                     {
-                        chkBoOnCntR = 1;
+                        vowelOffset = 1;
                         break;
                     }
 
                 case "u":
                     {
-                        chkBoOnCntR = 2;
+                        vowelOffset = 2;
                         break;
                     }
 
                 case "e":
                     {
-                        chkBoOnCntR = 3;
+                        vowelOffset = 3;
                         break;
                     }
 
                 case "o":
                     {
-                        chkBoOnCntR = 4;
+                        vowelOffset = 4;
                         break;
                     }
 
                 // "n" adds 29 to the "n" base of 21, giving 50.
                 case "n":
                     {
-                        chkBoOnCntR = 29;
+                        vowelOffset = 29;
                         break;
                     }
             }
 
-            return chkBoOnCntR;
+            return vowelOffset;
         }
     }
 }
