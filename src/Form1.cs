@@ -293,7 +293,6 @@ namespace lorviVik
                             fileErrorFlag = true;
                             break;
                         }
-                        tempIndex = 0;
                         tempIndex = readLine.IndexOf(',');
                         readLine = readLine.Remove(0, tempIndex + 1);
 
@@ -605,10 +604,8 @@ namespace lorviVik
         /// Works out the absolute position for each displayed servo and sends a single frame set
         /// covering every present board.
         /// </summary>
-        private void servoMoveAll(Pause mPause)
+        private void servoMoveAll(Pause myPause)
         {
-            Pause myPause = mPause;
-
             if (comChk()== false )  return;
 
             // Walks only LayoutAmount entries, so the Pause passed in must have at least that many
@@ -636,9 +633,8 @@ namespace lorviVik
         /// bytes, speed. With boards 0 and 2 present, 34 bytes are sent; with none present, nothing
         /// is written. Each cPos value is cast to byte, so only its low 8 bits go out.
         /// </summary>
-        private void sndServoData(Pause mPause)
+        private void sndServoData(Pause myPause)
         {
-            Pause myPause = mPause;
             int sndLength=0;
             byte[] sndData = new byte[100];
             for (int i = 0; i < 4; i++)
@@ -668,9 +664,9 @@ namespace lorviVik
 
         private void button6_Click(object sender, EventArgs e)
         {
-            TextSpeech a = new TextSpeech();
-            a.mp3Stop();
-            a.Talk(this.talkTextBox.Text);
+            TextSpeech speech = new TextSpeech();
+            speech.mp3Stop();
+            speech.Talk(this.talkTextBox.Text);
         }
 
         /// <summary>
@@ -690,9 +686,9 @@ namespace lorviVik
 
         private void timeButton_Click(object sender, EventArgs e)
         {
-            TextSpeech t = new TextSpeech();
-            t.mp3Stop();
-            t.Talk(timeMake());
+            TextSpeech speech = new TextSpeech();
+            speech.mp3Stop();
+            speech.Talk(timeMake());
         }
 
         private string timeMake()
@@ -700,7 +696,7 @@ namespace lorviVik
             DateTime now =DateTime.Now;
             string retTalkWords = "ima";
 
-            retTalkWords += numberWord1(Convert.ToInt32(now.Hour));
+            retTalkWords += numberWord1(now.Hour);
             retTalkWords += "zidayo";
 
             return retTalkWords;
@@ -712,12 +708,11 @@ namespace lorviVik
         private string numberWord1(int value)
         {
             string returnMojiretu = "";
-            int tempValue = value;
 
             // Only values above 12 are reduced, so noon reads as 12 rather than 0.
-            if (tempValue > 12) tempValue -= 12;
+            if (value > 12) value -= 12;
 
-            switch (tempValue)
+            switch (value)
             {
                 case 0:
                     returnMojiretu = "zero";
