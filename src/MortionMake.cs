@@ -102,8 +102,6 @@ namespace lorviVik
 
             //モーション編集のボタン
             //追加の入力欄
-            Int32 upPos = layoutAmount / myRobotInfo.LayoutAmountY;
-
             addTextBox = new System.Windows.Forms.TextBox();
             addTextBox.Size = new System.Drawing.Size(75, 20);
             addTextBox.Location = new System.Drawing.Point(myRobotInfo.LayoutAmountX * 150 + 15, 40);
@@ -273,10 +271,10 @@ namespace lorviVik
 
             if (comChk())
             {
-                sndData[0] = (byte)255;
+                sndData[0] = 255;
                 sndData[1] = (byte)bid;
-                sndData[2] = (byte)4;
-                sndData[3] = (byte)2;
+                sndData[2] = 4;
+                sndData[3] = 2;
                 sndData[4] = (byte)sid;
                 sndData[5] = (byte)pos;
                 sndData[6] = (byte)speed;
@@ -320,10 +318,10 @@ namespace lorviVik
             {
                 if (bidExsist[i] == true)
                 {
-                    sndData[cnt + 0] = (byte)255;
+                    sndData[cnt + 0] = 255;
                     sndData[cnt + 1] = (byte)i;
-                    sndData[cnt + 2] = (byte)14;
-                    sndData[cnt + 3] = (byte)1;
+                    sndData[cnt + 2] = 14;
+                    sndData[cnt + 3] = 1;
                     for (Int32 j = 0; j < 12; j++)
                     {
                         sndData[cnt + 4 + j] = (byte)cPos[i, j];
@@ -342,9 +340,7 @@ namespace lorviVik
         #region Gui操作
         private void myTrackBar_Scroll(object sender, System.EventArgs e)
         {
-            // Only the cast result is used. The new sTrackBar is discarded.
-            sTrackBar stb = new sTrackBar();
-            stb = (sTrackBar)sender;
+            sTrackBar stb = (sTrackBar)sender;
             Int32 id = stb.Id;
             myTextBox[id].Text = (stb.Value - myRobotInfo.LayoutData[id].HomePos).ToString();
             // Live drag moves at speed 1, independent of the pose speed box.
@@ -356,8 +352,7 @@ namespace lorviVik
 
         private void myTextBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            sTextBox stb = new sTextBox();
-            stb = (sTextBox)sender;
+            sTextBox stb = (sTextBox)sender;
             Int32 id = stb.Id;
 
             if (e.KeyCode == System.Windows.Forms.Keys.Return)
@@ -370,7 +365,7 @@ namespace lorviVik
                     // HomePos plus the offset must land in 0–254, the slider's range.
                     if (myRobotInfo.LayoutData[id].HomePos + tmpInt >= 0 && myRobotInfo.LayoutData[id].HomePos + tmpInt <= 254)
                     {
-                        myTrackBar[id].Value = myRobotInfo.LayoutData[id].HomePos + Convert.ToInt32(stb.Text);
+                        myTrackBar[id].Value = myRobotInfo.LayoutData[id].HomePos + tmpInt;
                         servoMove(myRobotInfo.LayoutData[id].BID, myRobotInfo.LayoutData[id].SID, myTrackBar[id].Value, 1);
                     }
                     else
@@ -552,8 +547,7 @@ namespace lorviVik
                 // Detached so moving the selection does not drive the servos.
                 pauseListBox.SelectedIndexChanged -= new System.EventHandler(pauseListBox_SelectedIndexChanged);
                 Int32 selectId = pauseListBox.SelectedIndex;
-                Pause tmpPause = new Pause(layoutAmount);
-                tmpPause = myPause[selectId];
+                Pause tmpPause = myPause[selectId];
                 pauseListBox.Items[selectId] = pauseListBox.Items[selectId - 1];
                 myPause[selectId] = myPause[selectId - 1];
 
@@ -575,8 +569,7 @@ namespace lorviVik
             {
                 pauseListBox.SelectedIndexChanged -= new System.EventHandler(pauseListBox_SelectedIndexChanged);
                 Int32 selectId = pauseListBox.SelectedIndex;
-                Pause tmpPause = new Pause(layoutAmount);
-                tmpPause = myPause[selectId];
+                Pause tmpPause = myPause[selectId];
                 pauseListBox.Items[selectId] = pauseListBox.Items[selectId + 1];
                 myPause[selectId] = myPause[selectId + 1];
 
@@ -733,8 +726,7 @@ namespace lorviVik
                 MyStreamWriter.WriteLine(pauseAmount.ToString());
                 for (Int32 i = 0; i < pauseAmount; i++)
                 {
-                    tmpStr = "";
-                    tmpStr = (String)pauseListBox.Items[i] + ",";
+                    tmpStr = pauseListBox.Items[i] + ",";
                     tmpStr = tmpStr + myPause[i].SPEED.ToString() + ",";
                     for (Int32 j = 0; j < layoutAmount; j++)
                     {

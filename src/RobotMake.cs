@@ -100,8 +100,7 @@ namespace lorviVik
 
         private void myButton_Click(object sender, EventArgs e)
         {
-            sButton button = new sButton();
-            button = (sButton)sender;
+            sButton button = (sButton)sender;
 
             int butId = button.Id;
 
