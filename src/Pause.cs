@@ -14,7 +14,7 @@ namespace lorviVik
             name = "";
             speed = 30;
             pos = new PosData[layoutAmount];
-            for (int c = 0; c <= layoutAmount - 1; c++)
+            for (int c = 0; c < layoutAmount; c++)
             {
                 pos[c] = new PosData();
             }

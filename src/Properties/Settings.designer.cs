@@ -10,8 +10,7 @@ namespace lorviVik.Properties {
         
         public static Settings Default {
             get {
-                Settings appSettings = defaultInstance;
-                return appSettings;
+                return defaultInstance;
             }
         }
     }
